@@ -137,8 +137,8 @@ namespace VirtualDUTdemo
                     {
                         lane = parameterList[0];
                         gui.updateLane(lane);
-                        gui.synchronized();
                         gui.updateErrorRatio(possibleErrorRatios[0]);
+                        gui.synchronized();
                         gui.log("Message from VirtualDUT: synchronized by BERT");
                         responseText[0] = "OK";
                     }
