@@ -251,11 +251,6 @@ namespace VirtualDUTdemo
                 }
                 catch (ThreadAbortException ex)
                 {
-                    // The listener is stopped here too, because an aborted listening thread means
-                    // the session is over.
-                    if (mySocket != null)
-                        mySocket.Stop();
-
                     gui.log("Message from NetworkInterface: listening thread aborted (not an error), no longer listening to the client " + ex.ToString());
                     break;
                 }
