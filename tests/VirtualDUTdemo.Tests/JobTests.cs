@@ -251,7 +251,7 @@ namespace VirtualDUTdemo.Tests
                     bert.Counts();
                     app.Click("buttonDisconnect");
                     Assert.False(app.Ui(() => app.Get<Button>("buttonDisconnect").Enabled));
-                    Assert.Null(bert.reader.ReadLine());
+                    Assert.Null(bert.Answer());
                 }
                 app.WaitForStatus("Waiting for BERT to connect...");
                 using (Bert next = app.Connect())

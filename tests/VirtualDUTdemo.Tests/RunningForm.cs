@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -132,7 +133,7 @@ namespace VirtualDUTdemo.Tests
 
         public Bert(string address, int port)
         {
-            client = new TcpClient(address, port) { ReceiveTimeout = 10000 };
+            client = new TcpClient(address, port);
             reader = new StreamReader(client.GetStream(), Encoding.ASCII);
         }
 
@@ -140,7 +141,18 @@ namespace VirtualDUTdemo.Tests
         {
             byte[] line = Encoding.ASCII.GetBytes(command + "\n");
             client.GetStream().Write(line, 0, line.Length);
-            return reader.ReadLine();
+            return Answer();
+        }
+
+        /// <summary>
+        /// Reads one answer line, or null once the DUT has closed the connection. The wait is
+        /// bounded here, because under Mono a blocking receive's timeout can start over.
+        /// </summary>
+        public string Answer()
+        {
+            Task<string> answer = reader.ReadLineAsync();
+            Assert.True(answer.Wait(TimeSpan.FromSeconds(10)), "no answer");
+            return answer.Result;
         }
 
         /// <summary>
