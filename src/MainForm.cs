@@ -235,13 +235,14 @@ namespace VirtualDUTdemo
                     // ObjectDisposedException if the form is closing or already gone.
                     Invoke(new Action<string>(log), new object[] { message });
                 }
-                catch (ObjectDisposedException e)   // This is caught in normal use - don't worry!
+                catch (ObjectDisposedException)   // This is caught in normal use - don't worry!
                 {
-                    textBoxLog.Text += "! Internal error:" + e.ToString();
+                    // The form is closing or gone, and the text box may only be touched on the UI
+                    // thread, so the message is dropped.
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    textBoxLog.Text += "! Internal error:" + e.ToString();
+                    // Likewise when the window handle no longer exists.
                 }
             }
         }

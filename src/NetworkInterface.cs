@@ -129,10 +129,7 @@ namespace VirtualDUTdemo
             if (isConnectedToClient)
             {
                 isConnectedToClient = false;
-                // The check is on waitingThread, not listeningThread, so after
-                // StopWaitingForClientToConnect has cleared waitingThread, the client socket and
-                // listener stay open.
-                if (waitingThread != null)
+                if (listeningThread != null)
                 {
                     gui.log("Message from NetworkInterface: Disconnected from Client");
                     try
@@ -160,6 +157,7 @@ namespace VirtualDUTdemo
                             mySocket.Stop();
                             mySocket = null;
                         }
+                        isWaiting = false;
                     }
                 }
             }

@@ -267,7 +267,16 @@ namespace VirtualDUTdemo.Tests
             RunningForm app = new RunningForm();
             string address = app.Text("textBoxLocalIP");
             int port = int.Parse(app.Text("maskedTextBoxPort"));
+            Bert bert = app.Connect();
+            bert.Counts();
             app.Dispose();
+            Assert.Null(bert.Answer());
+            bert.Dispose();
+            // The DUT's threads go on logging; the closed window's log is left alone.
+            TextBox log = app.Get<TextBox>("textBoxLog");
+            string logged = log.Text;
+            app.dut.SetErrorRatio("1e-3");
+            Assert.Equal(logged, log.Text);
             RunningForm.WaitFor(() =>
             {
                 try

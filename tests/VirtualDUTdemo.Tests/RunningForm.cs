@@ -115,10 +115,6 @@ namespace VirtualDUTdemo.Tests
         public void Dispose()
         {
             Close();
-            // Closing the window leaves the thread that served a BERT polling its socket, which
-            // the program ends by exiting; here the process goes on to the next test.
-            NetworkInterface network = dut.networkInterfaceToBERT;
-            ((Thread)typeof(NetworkInterface).GetField("listeningThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(network))?.Abort();
             dut.Dispose();
         }
     }
