@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -20,6 +21,7 @@ namespace VirtualDUTdemo
         private TcpListener mySocket;
         private TcpClient clientSocket;
         private NetworkStream tcpStream;
+        private string pendingData = "";
 
         private Thread waitingThread;
         private Thread listeningThread;
@@ -223,13 +225,13 @@ namespace VirtualDUTdemo
 
         private void ListenToClient()
         {
-            // Polls Available rather than blocking, so a closed peer is only noticed once
-            // Connected turns false or a read or write throws.
+            // Polls Available rather than blocking; a closed peer is noticed when the socket polls
+            // readable with nothing to read, or when a read or write throws.
             while (clientSocket.Connected)
             {
                 try
                 {
-                    if (clientSocket.Available > 0)
+                    if (clientSocket.Available > 0 || pendingData.Contains(endOfTransmission))
                     {
                         string receivedData = ReceiveClientDataAsString();
 
@@ -246,6 +248,8 @@ namespace VirtualDUTdemo
 
                         SendResponse(response.ToString());
                     }
+                    else if (clientSocket.Client.Poll(0, SelectMode.SelectRead) && clientSocket.Available == 0)
+                        break;
                 }
                 catch (ThreadAbortException ex)
                 {
@@ -268,21 +272,26 @@ namespace VirtualDUTdemo
         {
             clientSocket = mySocket.AcceptTcpClient();
             tcpStream = clientSocket.GetStream();
+            pendingData = "";
 
             isConnectedToClient = clientSocket.Connected;
         }
 
         private string ReceiveClientDataAsString()
         {
-            // One Read takes whatever has arrived up to the buffer size; several commands in one
-            // segment are cut to the first, and a command split across segments is not joined.
-            Byte[] fetchedBytes = new Byte[clientSocket.ReceiveBufferSize];
-            tcpStream.Read(fetchedBytes, 0, clientSocket.ReceiveBufferSize);//read the incomming data
+            // Reads until a '\n' ends the first command, so a command split across segments is
+            // joined; what follows that '\n' is kept for the next call.
+            while (!pendingData.Contains(endOfTransmission))
+            {
+                Byte[] fetchedBytes = new Byte[clientSocket.ReceiveBufferSize];
+                int fetchedCount = tcpStream.Read(fetchedBytes, 0, clientSocket.ReceiveBufferSize);//read the incomming data
+                if (fetchedCount == 0)
+                    throw new IOException("the client closed the connection within a command");
+                pendingData += Encoding.ASCII.GetString(fetchedBytes, 0, fetchedCount);
+            }
 
-            string myCompleteMessage = Encoding.ASCII.GetString(fetchedBytes);
-            // Everything from the first '\n' on is dropped; without a '\n', IndexOf returns -1 and
-            // Substring throws, which ends ListenToClient.
-            myCompleteMessage = myCompleteMessage.Substring(0, myCompleteMessage.IndexOf(endOfTransmission));
+            string myCompleteMessage = pendingData.Substring(0, pendingData.IndexOf(endOfTransmission));
+            pendingData = pendingData.Substring(myCompleteMessage.Length + 1);
             return myCompleteMessage;
         }
 

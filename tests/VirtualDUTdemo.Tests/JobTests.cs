@@ -43,12 +43,15 @@ namespace VirtualDUTdemo.Tests
         public void ConnectingBertIsShown()
         {
             using (RunningForm app = new RunningForm())
-            using (Bert bert = app.Connect())
             {
-                // Enabling the button is the last thing the DUT shows of a connection.
-                RunningForm.WaitFor(() => app.Ui(() => app.Get<Button>("buttonDisconnect").Enabled));
-                Assert.Equal("Connected to BERT at 127.0.0.1", app.Text("statusStripLabel"));
-                Assert.Equal("127.0.0.1", app.Text("textBoxRemotIP"));
+                using (Bert bert = app.Connect())
+                {
+                    // Enabling the button is the last thing the DUT shows of a connection.
+                    RunningForm.WaitFor(() => app.Ui(() => app.Get<Button>("buttonDisconnect").Enabled));
+                    Assert.Equal("Connected to BERT at 127.0.0.1", app.Text("statusStripLabel"));
+                    Assert.Equal("127.0.0.1", app.Text("textBoxRemotIP"));
+                }
+                app.WaitForStatus("Connection to BERT lost");
             }
         }
 

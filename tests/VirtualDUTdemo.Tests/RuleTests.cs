@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -80,6 +81,16 @@ namespace VirtualDUTdemo.Tests
                 Assert.Equal("ERROR:INVALID NUMBER OF PARAMETERS", bert.Ask("DUT_syncPattern"));
                 Assert.Equal("ERROR:INVALID NUMBER OF PARAMETERS", bert.Ask("DUT_setDeviceMode:Mode1:Mode2"));
                 Assert.Equal("ERROR:INVALID NUMBER OF PARAMETERS", bert.Ask("DUT_setSimulatedErrorRatio:1e-3:1e-4"));
+
+                // Two commands in one segment are both answered, and a command split across two
+                // segments is joined.
+                Assert.Equal("OK", bert.Ask("DUT_setDeviceMode:Mode1\nDUT_getBER:Lane2"));
+                Assert.StartsWith("OK:", bert.Answer());
+                Assert.Equal("Lane2", app.Text("labelLane"));
+                byte[] part = Encoding.ASCII.GetBytes("DUT_setDevice");
+                bert.reader.BaseStream.Write(part, 0, part.Length);
+                Thread.Sleep(100);
+                Assert.Equal("OK", bert.Ask("Mode:Mode2"));
             }
         }
     }
