@@ -185,9 +185,13 @@ namespace VirtualDUTdemo
                 case Commands.setErrorRatio:
                     if (parameterList.Count == 1)
                     {
-                        SetErrorRatio(parameterList[0]);
-                        gui.updateErrorRatio(parameterList[0]);
-                        responseText[0] = "OK";
+                        if (SetErrorRatio(parameterList[0]))
+                        {
+                            gui.updateErrorRatio(parameterList[0]);
+                            responseText[0] = "OK";
+                        }
+                        else
+                            responseText.Add("INVALID ERROR RATIO");
                     }
                     else
                         responseText.Add("INVALID NUMBER OF PARAMETERS");
@@ -296,18 +300,23 @@ namespace VirtualDUTdemo
             }
         }
 
-        public void SetErrorRatio(string errorRatio)
+        /// <summary>
+        /// Returns false on a bad format, and the previous ratio is kept.
+        /// </summary>
+        public bool SetErrorRatio(string errorRatio)
         {
             gui.log("Message from VirtualDUT: error ratio set to " + errorRatio);
             try
             {
-                // Parsed in the current culture, unlike data rates; on a bad format the previous
-                // ratio is kept, but executeCommand still replies "OK".
-                targetErrorRatio = Convert.ToDouble(errorRatio);
+                // Parsed in the invariant culture, like data rates, so "4.7e-9" reads the same on
+                // every machine.
+                targetErrorRatio = Convert.ToDouble(errorRatio, CultureInfo.InvariantCulture);
+                return true;
             }
             catch (FormatException)
             {
                 gui.log("! Error in VirtualDUT: invalid error ratio entered");
+                return false;
             }
         }
 

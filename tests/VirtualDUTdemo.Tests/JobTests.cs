@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
@@ -109,18 +110,30 @@ namespace VirtualDUTdemo.Tests
         [Fact]
         public void SetSimulatedErrorRatioAddsErrorsAndKeepsTheRatioOnABadOne()
         {
-            using (RunningForm app = new RunningForm())
-            using (Bert bert = app.Connect())
+            // The DUT's threads take this culture, where '.' separates thousands.
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                Assert.Equal("OK", bert.Ask("DUT_setSimulatedErrorRatio:1e-3"));
-                Assert.Equal("1e-3", app.Text("comboBoxErrorRatio"));
-                ulong errors = Errors(bert.Counts());
-                Thread.Sleep(200);
-                Assert.True(Errors(bert.Counts()) > errors);
+                using (RunningForm app = new RunningForm())
+                using (Bert bert = app.Connect())
+                {
+                    Assert.Equal("OK", bert.Ask("DUT_setSimulatedErrorRatio:1e-3"));
+                    Assert.Equal("1e-3", app.Text("comboBoxErrorRatio"));
+                    ulong errors = Errors(bert.Counts());
+                    Thread.Sleep(200);
+                    Assert.True(Errors(bert.Counts()) > errors);
 
-                bert.Ask("DUT_setSimulatedErrorRatio:abc");
-                Assert.Equal(1e-3, app.dut.targetErrorRatio);
-                Assert.Contains("! Error in VirtualDUT: invalid error ratio entered", app.Text("textBoxLog"));
+                    bert.Ask("DUT_setSimulatedErrorRatio:abc");
+                    Assert.Equal(1e-3, app.dut.targetErrorRatio);
+                    Assert.Contains("! Error in VirtualDUT: invalid error ratio entered", app.Text("textBoxLog"));
+
+                    Assert.Equal("OK", bert.Ask("DUT_setSimulatedErrorRatio:4.7e-9"));
+                    Assert.Equal(4.7e-9, app.dut.targetErrorRatio);
+                }
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
             }
         }
 
