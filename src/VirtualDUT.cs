@@ -237,10 +237,10 @@ namespace VirtualDUTdemo
             lock (counter)
             {
                 counter.Reset();
+                // Restarting the time base here keeps the next update from adding the bits for the
+                // time the counters were stopped.
+                lastTimeStemp = (ulong)stopwatch.ElapsedMilliseconds;
             }
-            // Restarting the time base here keeps the next update from adding the bits for the
-            // time the counters were stopped.
-            lastTimeStemp = (ulong)stopwatch.ElapsedMilliseconds;
 
             counterUpdateTimer.Start();
         }
@@ -283,20 +283,25 @@ namespace VirtualDUTdemo
 
         public void InsertSingleError()
         {
-            // Next(1, 10) gives 1 to 9, so an odd value (five of nine) chooses a one bit and an
-            // even value a zero bit.
-            if (randomNumberGenerator.Next(1, 10) % 2 == 1)//generate single error
+            // Under the lock that UpdateCounters holds, because the timer thread changes the same
+            // counters and uses the same random number generator.
+            lock (counter)
             {
-                if (counter.comparedOnes > 0)
+                // Next(1, 10) gives 1 to 9, so an odd value (five of nine) chooses a one bit and an
+                // even value a zero bit.
+                if (randomNumberGenerator.Next(1, 10) % 2 == 1)//generate single error
                 {
-                    gui.log("Message from VirtualDUT: Single error on a one bit");
-                    ++counter.erroredOnes;//this is not save when it runs on a different thread then the counting (because it has to be thread save)... for testing issues only 
+                    if (counter.comparedOnes > 0)
+                    {
+                        gui.log("Message from VirtualDUT: Single error on a one bit");
+                        ++counter.erroredOnes;
+                    }
                 }
-            }
-            else if (counter.comparedZeros > 0)
-            {
-                gui.log("Message from VirtualDUT: Single error on a zero bit");
-                ++counter.erroredZeros;
+                else if (counter.comparedZeros > 0)
+                {
+                    gui.log("Message from VirtualDUT: Single error on a zero bit");
+                    ++counter.erroredZeros;
+                }
             }
         }
 
