@@ -246,7 +246,7 @@ namespace VirtualDUTdemo
                         // example "OK:10:12:0:1".
                         string response = string.Join(beginOfParameter.ToString(), responseText.ToArray());
 
-                        SendResponse(response.ToString());
+                        SendResponse(response);
                     }
                     else if (clientSocket.Client.Poll(0, SelectMode.SelectRead) && clientSocket.Available == 0)
                         break;

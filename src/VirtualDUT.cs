@@ -217,14 +217,14 @@ namespace VirtualDUTdemo
                 ulong monitoredBits = (ulong)Math.Round(timeDiff * targetDataRateBitPerSecond / 1000.0);
                 // Bits are split evenly, and an odd count gives the extra bit to ones: 7 gives 4
                 // ones and 3 zeros.
-                counter.comparedOnes += (ulong)Math.Round((double)monitoredBits / 2.0, MidpointRounding.AwayFromZero);
-                counter.comparedZeros += monitoredBits - (ulong)Math.Round((double)monitoredBits / 2.0, MidpointRounding.AwayFromZero);
+                counter.comparedOnes += (ulong)Math.Round(monitoredBits / 2.0, MidpointRounding.AwayFromZero);
+                counter.comparedZeros += monitoredBits - (ulong)Math.Round(monitoredBits / 2.0, MidpointRounding.AwayFromZero);
                 // For example 3.2e9 bits at a ratio of 1e-9 gives about 3.2 expected errors for
                 // this step.
                 double expectedErrorsWithoutGaussianBlur = monitoredBits * targetErrorRatio;
                 ulong simulatedErroredNumberOfBits = GaussianBlurNumberOfErrors(expectedErrorsWithoutGaussianBlur);
-                counter.erroredOnes += (ulong)Math.Round((double)simulatedErroredNumberOfBits / 2.0, MidpointRounding.AwayFromZero);
-                counter.erroredZeros += simulatedErroredNumberOfBits - (ulong)Math.Round((double)simulatedErroredNumberOfBits / 2.0, MidpointRounding.AwayFromZero);
+                counter.erroredOnes += (ulong)Math.Round(simulatedErroredNumberOfBits / 2.0, MidpointRounding.AwayFromZero);
+                counter.erroredZeros += simulatedErroredNumberOfBits - (ulong)Math.Round(simulatedErroredNumberOfBits / 2.0, MidpointRounding.AwayFromZero);
             }
 
             countersAreLocked = false;
